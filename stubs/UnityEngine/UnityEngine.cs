@@ -39,7 +39,8 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: Start for behaviours that have not started, Update on active objects, then the
-        /// coroutines whose wait is over, then a level asked for by Application.LoadLevel.
+        /// coroutines whose wait is over (those of objects that are gone end), then a level asked
+        /// for by Application.LoadLevel.
         /// </summary>
         public static void Frame()
         {
@@ -53,6 +54,7 @@ namespace UnityEngine
             }
             foreach (var behaviour in Behaviours(true))
                 Send(behaviour, "Update");
+            coroutines.RemoveAll(c => !objects.Contains(c.owner.gameObject));
             foreach (var coroutine in coroutines.ToArray())
                 if (coroutine.resumeAt <= time + 1e-6)
                     coroutine.Step();
@@ -61,7 +63,6 @@ namespace UnityEngine
                 string level = levelToLoad;
                 levelToLoad = null;
                 objects.RemoveAll(o => !o.keptOnLoad);
-                coroutines.RemoveAll(c => !objects.Contains(c.owner.gameObject));
                 scenes[level]();
             }
         }
