@@ -52,8 +52,8 @@ public static class Host
         line = line.Trim();
         if (line.StartsWith("wait "))
         {
-            double seconds = double.Parse(line.Substring(5), CultureInfo.InvariantCulture);
-            for (int frame = 0; frame < Math.Round(seconds * Engine.FramesPerSecond); frame++)
+            double frames = Math.Round(double.Parse(line.Substring(5), CultureInfo.InvariantCulture) * Engine.FramesPerSecond);
+            for (int frame = 0; frame < frames; frame++)
                 Engine.Frame();
         }
         else if (line == "pause" || line == "resume")
