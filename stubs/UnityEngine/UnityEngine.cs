@@ -19,13 +19,13 @@ namespace UnityEngine
     {
         public const int FramesPerSecond = 60;
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        public static readonly List<GameObject> objects = new List<GameObject>();
+        internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static string levelToLoad;
-        public static int frameCount;
+        internal static int frameCount;
         public static bool isRunning = true;
 
-        public static double time { get { return (double)frameCount / FramesPerSecond; } }
+        internal static double time { get { return (double)frameCount / FramesPerSecond; } }
 
         /// <summary>Empties the scene and starts the clock again, as a new launch of the app.</summary>
         public static void Reset()
