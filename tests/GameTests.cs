@@ -37,7 +37,7 @@ public class GameTests
     /// <summary>Both players tap, the fighters meet, the winner's button is tapped; then the next round starts.</summary>
     static string Round(string winner)
     {
-        return Run("Touch1", "Touch2", "wait 1", winner, "wait 2.5");
+        return Run("Touch1", "Touch2", "wait 1", winner, "wait 1.1");
     }
 
     /// <summary>A network's callback, sent by name to NCAdsEventHandler as the network's plug-in does.</summary>
@@ -137,8 +137,12 @@ public class GameTests
         Shows("Player1 Character1_Idle x=15", "[Touch1] at -368,130");
         Assert.DoesNotContain("GameDecision", Host.Screen());
 
-        Run("wait 2", "Touch1", "Touch2", "wait 1", "Touch2", "wait 0.1");
+        Run("Touch1", "Touch2", "wait 1", "Touch2", "wait 0.1");
         Shows("GameDecision: Player 2 Won the round", "Player2Name_Gameplay: Player 2 : 1", "Player1 Character1_Hurt x=1", "Player2 Character2_Attack x=-1");
+
+        Run("wait 0.5", "Back_", "wait 1.5");
+        Shows("[Quick_Match]");
+        Assert.DoesNotContain("Player1Name_Gameplay", Host.Screen());
     }
 
     [Theory]
@@ -172,7 +176,6 @@ public class GameTests
             Run("RightArrow");
         Shows("Custom_Matches_i=20");
 
-        Assert.Contains("FormatException", Run("Custom_Matches_i=two"));
         Run("Custom_Matches_i=2", "_Start");
         Assert.Contains("Player 1 Won the round", Round("Touch1"));
         Round("Touch2");

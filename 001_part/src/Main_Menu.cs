@@ -166,8 +166,11 @@ public class Main_Menu : MonoBehaviour
 		if (Custom_Matches_i.gameObject.activeSelf) 
 		{
 				// Re-read every frame while the custom count field is shown, so CustomMatch picks
-				// up the latest value. A non-numeric or empty field throws here.
-				customRounds = int.Parse(Custom_Matches_i.GetComponent<InputField>().text);
+				// up the latest value. An empty field, a non-number or a count below 1 gives 1.
+				if (!int.TryParse(Custom_Matches_i.GetComponent<InputField>().text, out customRounds) || customRounds < 1)
+				{
+					customRounds = 1;
+				}
 		} 
 
 		else 
@@ -177,11 +180,12 @@ public class Main_Menu : MonoBehaviour
 			customRounds = 1;
 		}
 
-		if (GameDecision.gameObject.activeSelf) 
+		if (GameDecision.gameObject.activeSelf && roundOver == 1) 
 		{
-			// Started again on every frame the decision text is visible. Each started coroutine
-			// that sees roundsLeft >= 1 calls Match after one second. Match hides GameDecision,
-			// which stops further starts.
+			// Started once, on the first frame the decision text is visible: roundOver goes from 1
+			// to 2 here, and Match sets it back to 0. The coroutine, if it sees roundsLeft >= 1,
+			// calls Match after one second.
+			roundOver = 2;
 			StartCoroutine("WaitforWon");
 		}
 
@@ -517,6 +521,9 @@ public class Main_Menu : MonoBehaviour
 	
 	public void Back()
 	{
+		// A next round or button placement still pending from the match is cancelled.
+		StopAllCoroutines();
+
 		// The order of the checks matters. The custom count screen must be checked before the
 		// gameplay state, because both can leave different sets of objects active.
 		if(Custom_Matches_t.gameObject.activeSelf)
@@ -695,8 +702,7 @@ public class Main_Menu : MonoBehaviour
 	{
 		
 		Custom_Matches_i.gameObject.SetActive (true);
-		// Resetting to "1" ensures the int.Parse calls in Update and the arrow handlers start from
-		// a valid number.
+		// Resetting to "1" starts the chooser from a valid count.
 		Custom_Matches_i.GetComponent<InputField>().text = "1";
 		Custom_Matches_t.gameObject.SetActive (true);
 		
@@ -767,16 +773,20 @@ public class Main_Menu : MonoBehaviour
 	public void LeftArrow()
 	{
 		// The count is kept within 1 to 20 by the arrow buttons. A value typed directly into the
-		// field is not clamped here.
-		if (int.Parse (Custom_Matches_i.GetComponent<InputField> ().text) > 1) {
-			Custom_Matches_i.GetComponent<InputField> ().text =  (int.Parse (Custom_Matches_i.GetComponent<InputField> ().text) - 1).ToString();
+		// field is not clamped here. Text that is not a number counts as 0.
+		int count;
+		int.TryParse (Custom_Matches_i.GetComponent<InputField> ().text, out count);
+		if (count > 1) {
+			Custom_Matches_i.GetComponent<InputField> ().text =  (count - 1).ToString();
 				}
 	}
 	
 	public void RightArrow()
 	{
-		if (int.Parse (Custom_Matches_i.GetComponent<InputField> ().text) < 20) {
-			Custom_Matches_i.GetComponent<InputField> ().text =  (int.Parse (Custom_Matches_i.GetComponent<InputField> ().text) + 1).ToString();
+		int count;
+		int.TryParse (Custom_Matches_i.GetComponent<InputField> ().text, out count);
+		if (count < 20) {
+			Custom_Matches_i.GetComponent<InputField> ().text =  (count + 1).ToString();
 		}
 	}
 	

@@ -300,6 +300,12 @@ namespace UnityEngine
             coroutine.Step();
             return coroutine;
         }
+
+        /// <summary>Ends every coroutine that this behaviour started.</summary>
+        public void StopAllCoroutines()
+        {
+            Engine.coroutines.RemoveAll(c => c.owner == this);
+        }
     }
 
     public sealed class Coroutine
