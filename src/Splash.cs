@@ -12,7 +12,7 @@ public class Splash : MonoBehaviour {
 		// The ads instance is fetched once here, at startup, before the scene changes.
 		ncObj = Neocortex.getInstance ();	
 		
-		StartCoroutine (Splashh ());
+		StartCoroutine (LoadMainMenu ());
 	}
 	
 	// Update is called once per frame
@@ -22,7 +22,7 @@ public class Splash : MonoBehaviour {
 
 
 	
-	IEnumerator Splashh() 
+	IEnumerator LoadMainMenu() 
 	{
 		
 		yield return new WaitForSeconds (4f);
