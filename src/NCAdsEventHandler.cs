@@ -458,15 +458,15 @@ public class NCAdsEventHandler : MonoBehaviour
     /// In spite of the log text, this is the VServ banner failure path and triggers the banner
     /// fallback.
     /// </summary>
-    public void didFailedToLoadAd(string unusedMessae)
+    public void didFailedToLoadAd(string unusedMessage)
     {
-        Debug.Log("Tomasfallback>> vserv didFailedToLoad banner Ad Loaded Successfully"+unusedMessae);
+        Debug.Log("Tomasfallback>> vserv didFailedToLoad banner Ad Loaded Successfully"+unusedMessage);
 
 
         _mInstance.HandleAdFailedFallBack(NeocortexData.NeocortexFallBack.AdChannelEnum.AdChannelVServ, NeocortexData.NeocortexFallBack.AdTypeEnum.AdTypeBanner, NeocortexData.Neocortex.requestedAdPosition);
     }
 
-    public void AdStateChanged(string unusedMessae)
+    public void AdStateChanged(string unusedMessage)
     {
 
         Debug.Log("vserv AdStateChanged Loaded Successfully");
@@ -474,20 +474,20 @@ public class NCAdsEventHandler : MonoBehaviour
     /// <summary>
     /// A cached VServ ad is counted as a full-screen success.
     /// </summary>
-    public void adViewDidCacheAd(string unusedMessae)
+    public void adViewDidCacheAd(string unusedMessage)
     {
 
-        Debug.Log("Tomasfallback>> vserv Full adViewDidCacheAd Loaded Successfully"+unusedMessae);
+        Debug.Log("Tomasfallback>> vserv Full adViewDidCacheAd Loaded Successfully"+unusedMessage);
 
         _mInstance.HandleAdSuccess(NeocortexData.NeocortexFallBack.AdChannelEnum.AdChannelVServ, NeocortexData.NeocortexFallBack.AdTypeEnum.AdTypeFull);
     }
-    public void adViewDidLoadAd(string unusedMessae)
+    public void adViewDidLoadAd(string unusedMessage)
     {
-        Debug.Log("Tomasfallback>> vserv adViewDidLoadAd Loaded Successfully"+unusedMessae);
+        Debug.Log("Tomasfallback>> vserv adViewDidLoadAd Loaded Successfully"+unusedMessage);
         _mInstance.HandleAdSuccess(NeocortexData.NeocortexFallBack.AdChannelEnum.AdChannelVServ, NeocortexData.NeocortexFallBack.AdTypeEnum.AdTypeBanner);
     }
 
-    public void didFailedToCacheAd(string unusedMessae)
+    public void didFailedToCacheAd(string unusedMessage)
     {
 
         Debug.Log("Tomasfallback>> vserv Full ad cache failed");
@@ -495,22 +495,22 @@ public class NCAdsEventHandler : MonoBehaviour
     }
 
 
-    public void didInteractWithAd(string unusedMessae)
+    public void didInteractWithAd(string unusedMessage)
     {
 
         Debug.Log("vserv didInteractWithAd Loaded Successfully");
     }
-    public void willDismissOverlay(string unusedMessae)
+    public void willDismissOverlay(string unusedMessage)
     {
 
         Debug.Log("vserv willDismissOverlay Loaded Successfully");
     }
-    public void willLeaveApp(string unusedMessae)
+    public void willLeaveApp(string unusedMessage)
     {
 
         Debug.Log("vserv willLeaveApp Loaded Successfully");
     }
-    public void onConnectionFailure(string unusedMessae)
+    public void onConnectionFailure(string unusedMessage)
     {
         Debug.Log("vserv onConnectionFailure Loaded Successfully");
     }
