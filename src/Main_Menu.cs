@@ -167,7 +167,7 @@ public class Main_Menu : MonoBehaviour
 		{
 				// Re-read every frame while the custom count field is shown, so CustomMatch picks
 				// up the latest value. An empty field, a non-number or a count below 1 gives 1.
-				if (!int.TryParse(Custom_Matches_i.GetComponent<InputField>().text, out customRounds) || customRounds < 1)
+				if (!int.TryParse(Custom_Matches_i.text, out customRounds) || customRounds < 1)
 				{
 					customRounds = 1;
 				}
@@ -428,8 +428,8 @@ public class Main_Menu : MonoBehaviour
 		_5Match.gameObject.SetActive (true);
 		Custom_Match.gameObject.SetActive (true);
 
-		Player1Name_i.GetComponent<InputField>().text = "";
-		Player2Name_i.GetComponent<InputField>().text = "";
+		Player1Name_i.text = "";
+		Player2Name_i.text = "";
 		Background.GetComponent<Renderer>().material.mainTexture = MatchMenu;
 
 		Debug.Log("StartGame");
@@ -703,7 +703,7 @@ public class Main_Menu : MonoBehaviour
 		
 		Custom_Matches_i.gameObject.SetActive (true);
 		// Resetting to "1" starts the chooser from a valid count.
-		Custom_Matches_i.GetComponent<InputField>().text = "1";
+		Custom_Matches_i.text = "1";
 		Custom_Matches_t.gameObject.SetActive (true);
 		
 		_Start.gameObject.SetActive (true);
@@ -775,18 +775,18 @@ public class Main_Menu : MonoBehaviour
 		// The count is kept within 1 to 20 by the arrow buttons. A value typed directly into the
 		// field is not clamped here. Text that is not a number counts as 0.
 		int count;
-		int.TryParse (Custom_Matches_i.GetComponent<InputField> ().text, out count);
+		int.TryParse (Custom_Matches_i.text, out count);
 		if (count > 1) {
-			Custom_Matches_i.GetComponent<InputField> ().text =  (count - 1).ToString();
+			Custom_Matches_i.text =  (count - 1).ToString();
 				}
 	}
 	
 	public void RightArrow()
 	{
 		int count;
-		int.TryParse (Custom_Matches_i.GetComponent<InputField> ().text, out count);
+		int.TryParse (Custom_Matches_i.text, out count);
 		if (count < 20) {
-			Custom_Matches_i.GetComponent<InputField> ().text =  (count + 1).ToString();
+			Custom_Matches_i.text =  (count + 1).ToString();
 		}
 	}
 	
